@@ -57,6 +57,8 @@ namespace GridSample
 		}
 	}
 
+	public delegate void CheckCellEventHandler(object sender, DataGridEnableEventArgs e);
+
 	public class ColumnStyle : DataGridTextBoxColumn
 	{
 		public event CheckCellEventHandler CheckCellEven;

@@ -1,0 +1,49 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace MoZ
+{
+	public class ParentForm : Form
+	{
+		// The program's RTF file beside MoZ.exe; ColumnStyle reads the type icons from its folder.
+		public static string cestaRtf = Path.Combine(Application.StartupPath, "MoZ.rtf");
+
+		private DataGrid grid = new DataGrid();
+
+		// args[0], when given, is a GPX file of geocaches: one row per wpt.
+		public ParentForm(string[] args)
+		{
+			DataTable kese = new DataTable("Kese");
+			kese.Columns.Add("Typ");
+			kese.Columns.Add("Kód");
+			kese.Columns.Add("Název");
+			if (args.Length > 0)
+			{
+				XmlDocument gpx = new XmlDocument();
+				gpx.Load(args[0]);
+				foreach (XmlNode wpt in gpx.GetElementsByTagName("wpt"))
+				{
+					string typ = wpt["type"].InnerText;
+					kese.Rows.Add(typ.Substring(typ.IndexOf('|') + 1), wpt["name"].InnerText, wpt["urlname"].InnerText);
+				}
+			}
+
+			DataGridTableStyle styl = new DataGridTableStyle();
+			styl.MappingName = kese.TableName;
+			for (int i = 0; i < kese.Columns.Count; i++)
+			{
+				GridSample.ColumnStyle sloupec = new GridSample.ColumnStyle(i);
+				sloupec.MappingName = sloupec.HeaderText = kese.Columns[i].ColumnName;
+				styl.GridColumnStyles.Add(sloupec);
+			}
+			grid.TableStyles.Add(styl);
+			grid.ReadOnly = true;
+			grid.Dock = DockStyle.Fill;
+			grid.DataSource = kese;
+			Controls.Add(grid);
+		}
+	}
+}
