@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 // Runs each job through MoZ.ParentForm; args[0] is tests/caches.gpx.
@@ -12,6 +13,15 @@ static class Tests
 		if (ok) passed++; else failed++;
 	}
 
+	// The colour at (x, x) inside a cell of the grid as it paints itself.
+	static int Pixel(DataGrid grid, int row, int column, int x)
+	{
+		Bitmap shot = new Bitmap(grid.Width, grid.Height);
+		grid.DrawToBitmap(shot, new Rectangle(0, 0, grid.Width, grid.Height));
+		Rectangle cell = grid.GetCellBounds(row, column);
+		return shot.GetPixel(cell.X + x, cell.Y + x).ToArgb();
+	}
+
 	static int Main(string[] args)
 	{
 		Form form = new MoZ.ParentForm(args);
@@ -21,6 +31,9 @@ static class Tests
 
 		Check("the grid lists the caches in order", grid[0, 0].Equals("Traditional Cache") && grid[0, 1].Equals("GC12")
 			&& grid[1, 2].Equals("Castle Rock") && grid[2, 0].Equals("Mega-Event Cache"));
+
+		Check("a known type shows its icon", Pixel(grid, 1, 0, 1) == new Bitmap(Application.StartupPath + "/earth_cache.gif").GetPixel(0, 0).ToArgb());
+		Check("another type shows no icon", Pixel(grid, 2, 0, 1) == grid.BackColor.ToArgb());
 
 		Console.WriteLine(passed + " passed, " + failed + " failed");
 		return failed == 0 ? 0 : 1;

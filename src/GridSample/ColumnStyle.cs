@@ -98,7 +98,7 @@ namespace GridSample
 					base.Paint(g, Bounds, Source, RowNum, BackBrush, ForeBrush, AlignToRight);
 					// The icon file is read from the folder containing ParentForm.cestaRtf, as a
 					// new Bitmap on every paint.
-					SourceImage = new Bitmap(System.IO.Path.GetDirectoryName(MoZ.ParentForm.cestaRtf) + "\\" + Ikony[e.MeetsCriteria - 1]);
+					SourceImage = new Bitmap(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(MoZ.ParentForm.cestaRtf), Ikony[e.MeetsCriteria - 1]));
 					g.DrawImage(SourceImage, Bounds.X + 1, Bounds.Y + 1);
 					return;
 				}

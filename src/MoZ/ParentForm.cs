@@ -11,6 +11,8 @@ namespace MoZ
 		// The program's RTF file beside MoZ.exe; ColumnStyle reads the type icons from its folder.
 		public static string cestaRtf = Path.Combine(Application.StartupPath, "MoZ.rtf");
 
+		// The cache types in the order of ColumnStyle.Ikony.
+		private static string[] typy = new string[] { "Traditional Cache", "Multi-cache", "Unknown Cache", "Virtual Cache", "Webcam Cache", "Letterbox Hybrid", "Earthcache", "Event Cache", "Wherigo Cache", "Cache In Trash Out Event" };
 		private DataGrid grid = new DataGrid();
 
 		// args[0], when given, is a GPX file of geocaches: one row per wpt.
@@ -37,6 +39,7 @@ namespace MoZ
 			{
 				GridSample.ColumnStyle sloupec = new GridSample.ColumnStyle(i);
 				sloupec.MappingName = sloupec.HeaderText = kese.Columns[i].ColumnName;
+				if (i == 0) sloupec.CheckCellEven += new GridSample.CheckCellEventHandler(Typ);
 				styl.GridColumnStyles.Add(sloupec);
 			}
 			grid.TableStyles.Add(styl);
@@ -44,6 +47,13 @@ namespace MoZ
 			grid.Dock = DockStyle.Fill;
 			grid.DataSource = kese;
 			Controls.Add(grid);
+		}
+
+		// The type's icon, 1 to 10 in the order of typy; 11 paints plain text.
+		private void Typ(object sender, GridSample.DataGridEnableEventArgs e)
+		{
+			int i = Array.IndexOf(typy, grid[e.Row, e.Column]);
+			e.MeetsCriteria = i < 0 ? 11 : i + 1;
 		}
 	}
 }
