@@ -14,6 +14,7 @@ namespace MoZ
 		// The cache types in the order of ColumnStyle.Ikony.
 		private static string[] typy = new string[] { "Traditional Cache", "Multi-cache", "Unknown Cache", "Virtual Cache", "Webcam Cache", "Letterbox Hybrid", "Earthcache", "Event Cache", "Wherigo Cache", "Cache In Trash Out Event" };
 		private DataGrid grid = new DataGrid();
+		private TextBox hledat = new TextBox();
 
 		// args[0], when given, is a GPX file of geocaches: one row per wpt.
 		public ParentForm(string[] args)
@@ -40,6 +41,8 @@ namespace MoZ
 				GridSample.ColumnStyle sloupec = new GridSample.ColumnStyle(i);
 				sloupec.MappingName = sloupec.HeaderText = kese.Columns[i].ColumnName;
 				if (i == 0) sloupec.CheckCellEven += new GridSample.CheckCellEventHandler(Typ);
+				sloupec.CheckCellContains += new GridSample.CheckCellEventHandler(Obsahuje);
+				sloupec.CheckCellEquals += new GridSample.CheckCellEventHandler(Rovna);
 				styl.GridColumnStyles.Add(sloupec);
 			}
 			grid.TableStyles.Add(styl);
@@ -47,6 +50,26 @@ namespace MoZ
 			grid.Dock = DockStyle.Fill;
 			grid.DataSource = kese;
 			Controls.Add(grid);
+			hledat.Dock = DockStyle.Top;
+			hledat.TextChanged += new EventHandler(Hledej);
+			Controls.Add(hledat);
+		}
+
+		// A yellow background for a cell that contains the search text.
+		private void Obsahuje(object sender, GridSample.DataGridEnableEventArgs e)
+		{
+			if (hledat.Text != "" && grid[e.Row, e.Column].ToString().Contains(hledat.Text)) e.MeetsCriteria = 2;
+		}
+
+		// A red frame, kept at 1, for a cell that equals the search text.
+		private void Rovna(object sender, GridSample.DataGridEnableEventArgs e)
+		{
+			if (hledat.Text == "" || !grid[e.Row, e.Column].Equals(hledat.Text)) e.MeetsCriteria = 0;
+		}
+
+		private void Hledej(object sender, EventArgs e)
+		{
+			grid.Invalidate();
 		}
 
 		// The type's icon, 1 to 10 in the order of typy; 11 paints plain text.
