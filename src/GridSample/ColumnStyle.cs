@@ -100,6 +100,7 @@ namespace GridSample
 					// new Bitmap on every paint.
 					SourceImage = new Bitmap(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(MoZ.ParentForm.cestaRtf), Ikony[e.MeetsCriteria - 1]));
 					g.DrawImage(SourceImage, Bounds.X + 1, Bounds.Y + 1);
+					SourceImage.Dispose();
 					return;
 				}
 				if (e.MeetsCriteria == 2)
@@ -121,7 +122,7 @@ namespace GridSample
 				e = new DataGridEnableEventArgs(RowNum, _col, val);
 				CheckCellContains(this, e);
 
-				if (e.MeetsCriteria == 2) BackBrush = new SolidBrush(Color.Yellow);
+				if (e.MeetsCriteria == 2) BackBrush = Brushes.Yellow;
 			}
 
 			base.Paint(g, Bounds, Source, RowNum, BackBrush, ForeBrush, AlignToRight);
@@ -133,7 +134,7 @@ namespace GridSample
 				CheckCellEquals(this, e);
 				// The frame is inset by 1 pixel and shrunk by 2 so the 2-pixel pen stays inside
 				// the cell.
-				if (e.MeetsCriteria == 1) g.DrawRectangle(new Pen(Color.Red, 2), Bounds.X + 1, Bounds.Y + 1, Bounds.Width - 2, Bounds.Height - 2);
+				if (e.MeetsCriteria == 1) using (Pen pen = new Pen(Color.Red, 2)) g.DrawRectangle(pen, Bounds.X + 1, Bounds.Y + 1, Bounds.Width - 2, Bounds.Height - 2);
 			}
 		}
 	}
