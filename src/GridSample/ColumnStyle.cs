@@ -61,7 +61,7 @@ namespace GridSample
 
 	public class ColumnStyle : DataGridTextBoxColumn
 	{
-		public event CheckCellEventHandler CheckCellEven;
+		public event CheckCellEventHandler CheckCellType;
 		public event CheckCellEventHandler CheckCellContains;
 		public event CheckCellEventHandler CheckCellEquals;
 
@@ -87,10 +87,10 @@ namespace GridSample
 			// Each handler receives MeetsCriteria = 1 unless it overwrites it.
 			int val = 1;
 			DataGridEnableEventArgs e;
-			if (CheckCellEven != null)
+			if (CheckCellType != null)
 			{
 				e = new DataGridEnableEventArgs(RowNum, _col, val);
-				CheckCellEven(this, e);
+				CheckCellType(this, e);
 				// A value below 11 draws the text and then a type icon over it. For example, 3
 				// loads Ikony[2], "unknown.gif".
 				if (e.MeetsCriteria < 11)

@@ -40,7 +40,7 @@ namespace MoZ
 			{
 				GridSample.ColumnStyle sloupec = new GridSample.ColumnStyle(i);
 				sloupec.MappingName = sloupec.HeaderText = kese.Columns[i].ColumnName;
-				if (i == 0) sloupec.CheckCellEven += new GridSample.CheckCellEventHandler(Typ);
+				if (i == 0) sloupec.CheckCellType += new GridSample.CheckCellEventHandler(Typ);
 				sloupec.CheckCellContains += new GridSample.CheckCellEventHandler(Obsahuje);
 				sloupec.CheckCellEquals += new GridSample.CheckCellEventHandler(Rovna);
 				styl.GridColumnStyles.Add(sloupec);
